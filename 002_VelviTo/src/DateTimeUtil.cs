@@ -18,7 +18,8 @@ namespace VelviTo
             明治 = 1,
             大正 = 2,
             昭和 = 3,
-            平成 = 4
+            平成 = 4,
+            令和 = 5
         }
 
         /// <summary>
@@ -29,7 +30,8 @@ namespace VelviTo
             M = 1,
             T = 2,
             S = 3,
-            H = 4
+            H = 4,
+            R = 5
         }
         #endregion
         

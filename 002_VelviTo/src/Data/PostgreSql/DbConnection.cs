@@ -88,8 +88,8 @@ namespace VelviTo.Data.PostgreSql
         /// <returns>NpgsqlConnection</returns>
         public NpgsqlConnection CreateNewConnection(string database, string server, string userId, string password)
         {
-            //'Database=databasename;Data Source=localhost;User Id=user_id;Password=user_password;
-            string connStrings = "Database=" + database + ";Data Source=" + server + ";User Id=" + userId + ";Password=" + password + ";";
+            //'Database=databasename;Server=localhost;User Id=user_id;Password=user_password;
+            string connStrings = "Database=" + database + ";Server=" + server + ";User Id=" + userId + ";Password=" + password + ";";
             return new NpgsqlConnection(connStrings);
         }
 
