@@ -172,12 +172,7 @@ namespace SelmeNex.Orca.ClaimReceiver
         /// </summary>
         private ExportFieldInfo[] GetExportFieldInfo(string configFileName)
         {
-            System.Collections.ArrayList configList = new System.Collections.ArrayList();
-            configList.Add("PatientId,Padding,7");
-            configList.Add("PatientName,,0");
-            configList.Add("PatientNamePhonetic,Phonetic,1");
-            configList.Add("PatientBirthday,Date,1");
-            configList.Add("PatientSex,Sex,1");
+            System.Collections.ArrayList configList = new System.Collections.ArrayList(File.ReadAllLines(configFileName));
 
             // オブジェクトに格納
             ExportFieldInfo[] configArray = new ExportFieldInfo[configList.Count];
@@ -186,7 +181,7 @@ namespace SelmeNex.Orca.ClaimReceiver
                 string[] fields = configList[i].ToString().Split(',');
                 configArray[i] = new ExportFieldInfo();
                 configArray[i].PropertyName = fields[0];
-                ConvertFunction function = ConvertFunction.None;
+                ConvertFunction function = ConvertFunction.none;
                 try
                 {
                     function = (ConvertFunction)System.Enum.Parse(typeof(ConvertFunction), fields[1]);

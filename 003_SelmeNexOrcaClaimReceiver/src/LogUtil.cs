@@ -32,8 +32,7 @@ namespace SelmeNex.Orca.ClaimReceiver
 
         static public void ExportLogMessage(string message)
         {
-            // "hh" is the 12-hour clock with no AM/PM marker, so 09:00 and 21:00 both log as 09.
-            message = DateTime.Now.ToString("yyyy/MM/dd hh:mm:ss") + " : " + message;
+            message = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") + " : " + message;
             LogUtil.Write(message);
             _queue.Add(message);
         }
@@ -41,7 +40,7 @@ namespace SelmeNex.Orca.ClaimReceiver
         static public void ExportLogMessage(string message, Exception ex)
         {
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
-            sb.Append(DateTime.Now.ToString("yyyy/MM/dd hh:mm:ss") + " : " + message);
+            sb.Append(DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") + " : " + message);
             sb.Append("\n\t" + ex.Message);
             sb.Append("\n\t" + ex.StackTrace);
             LogUtil.Write(sb.ToString());

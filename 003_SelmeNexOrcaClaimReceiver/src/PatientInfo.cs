@@ -79,7 +79,7 @@ namespace SelmeNex.Orca.ClaimReceiver
             case "PatientAddress":
                 value = _patientAddress;
                 break;
-            case "Tel":
+            case "PatientTel":
                 value = _tel;
                 break;
             case "InsuranceClass":
@@ -117,7 +117,7 @@ namespace SelmeNex.Orca.ClaimReceiver
             case "PubInsStartDate":
                 value = _pubInsStartDate;
                 break;
-            case "PubInsExpiredDate":
+            case "PubInsExpriredDate":
                 value = _pubInsExpiredDate;
                 break;
             case "PubInsPaymentRatio":
@@ -167,7 +167,7 @@ namespace SelmeNex.Orca.ClaimReceiver
             case "PatientAddress":
                 _patientAddress = value;
                 break;
-            case "Tel":
+            case "PatientTel":
                 _tel = value;
                 break;
             case "InsuranceClass":
@@ -203,7 +203,7 @@ namespace SelmeNex.Orca.ClaimReceiver
             case "PubInsStartDate":
                 _pubInsStartDate = value;
                 break;
-            case "PubInsExpiredDate":
+            case "PubInsExpriredDate":
                 _pubInsExpiredDate = value;
                 break;
             case "PubInsPaymentRatio":
