@@ -4,8 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using MySql.Data.MySqlClient;
-using Npgsql;
 using VelviTo;
 using VelviTo.Message;
 using Xunit;
@@ -16,30 +14,37 @@ namespace SelmeNexOrcaClaim.Tests
 {
     public class DatabaseTests
     {
-        [Fact]
-        public void MySql_connection_and_DataUtil_write_and_read_rows()
+        /// <summary>
+        /// Writes two rows with parameters, then reads them back through DataUtil; each other
+        /// connection then sees the one row left.
+        /// </summary>
+        static void WriteAndRead(VelviTo.Data.DataUtil util, IDbConnection conn, params IDbConnection[] others)
         {
-            string connectionStrings = VelviTo.Data.DataUtil.GetConnectionStrings("MySql");
-            VelviTo.Data.MySql.DbConnection db = VelviTo.Data.MySql.DbConnection.GetInstance(connectionStrings);
-            VelviTo.Data.MySql.DataUtil util = new VelviTo.Data.MySql.DataUtil();
-            MySqlConnection conn = db.Connection;
             conn.Open();
             try
             {
                 util.ExecuteNonQuery("DROP TABLE IF EXISTS patient", conn);
-                util.ExecuteNonQuery("CREATE TABLE patient (id INT, name VARCHAR(20)) DEFAULT CHARSET=utf8mb4", conn);
+                util.ExecuteNonQuery("CREATE TABLE patient (id INT, name VARCHAR(20))", conn);
                 string[] names = { "山田", "佐藤" };
                 for (int i = 0; i < names.Length; i++)
                 {
-                    MySqlCommand insert = new MySqlCommand("INSERT INTO patient VALUES (@id, @name)", conn);
-                    insert.Parameters.AddWithValue("@id", i + 1);
-                    insert.Parameters.AddWithValue("@name", names[i]);
+                    IDbCommand insert = conn.CreateCommand();
+                    insert.CommandText = "INSERT INTO patient VALUES (@id, @name)";
+                    object[] values = { i + 1, names[i] };
+                    string[] parameterNames = { "@id", "@name" };
+                    for (int j = 0; j < values.Length; j++)
+                    {
+                        IDbDataParameter parameter = insert.CreateParameter();
+                        parameter.ParameterName = parameterNames[j];
+                        parameter.Value = values[j];
+                        insert.Parameters.Add(parameter);
+                    }
                     insert.ExecuteNonQuery();
                 }
 
                 Assert.Equal(2L, Convert.ToInt64(util.ExecuteScalar("SELECT COUNT(*) FROM patient", conn)));
                 DataTable dt = util.CreateDataTable("SELECT name FROM patient ORDER BY id", conn);
-                Assert.Equal(new[] { "山田", "佐藤" }, dt.Rows.Cast<DataRow>().Select(r => (string)r["name"]));
+                Assert.Equal(names, dt.Rows.Cast<DataRow>().Select(r => (string)r["name"]));
                 Assert.Equal(1, util.ExecuteNonQuery("DELETE FROM patient WHERE id = 1", conn));
             }
             finally
@@ -47,8 +52,7 @@ namespace SelmeNexOrcaClaim.Tests
                 conn.Close();
             }
 
-            foreach (MySqlConnection other in new[] { db.CreateNewConnection(), db.CreateNewConnection(connectionStrings),
-                db.CreateNewConnection("velvito_test", "127.0.0.1", "velvito", "velvito") })
+            foreach (IDbConnection other in others)
             {
                 using (other)
                 {
@@ -59,45 +63,21 @@ namespace SelmeNexOrcaClaim.Tests
         }
 
         [Fact]
+        public void MySql_connection_and_DataUtil_write_and_read_rows()
+        {
+            string connectionStrings = VelviTo.Data.DataUtil.GetConnectionStrings("MySql");
+            VelviTo.Data.MySql.DbConnection db = VelviTo.Data.MySql.DbConnection.GetInstance(connectionStrings);
+            WriteAndRead(new VelviTo.Data.MySql.DataUtil(), db.Connection, db.CreateNewConnection(),
+                db.CreateNewConnection(connectionStrings), db.CreateNewConnection("velvito_test", "127.0.0.1", "velvito", "velvito"));
+        }
+
+        [Fact]
         public void PostgreSql_connection_sets_client_encoding_and_DataUtil_write_and_read_rows()
         {
             string connectionStrings = VelviTo.Data.DataUtil.GetConnectionStrings("PostgreSql");
             VelviTo.Data.PostgreSql.DbConnection db = VelviTo.Data.PostgreSql.DbConnection.GetInstance(connectionStrings);
-            VelviTo.Data.PostgreSql.DataUtil util = new VelviTo.Data.PostgreSql.DataUtil();
-            NpgsqlConnection conn = db.Connection;
-            conn.Open();
-            try
-            {
-                util.ExecuteNonQuery("DROP TABLE IF EXISTS patient", conn);
-                util.ExecuteNonQuery("CREATE TABLE patient (id INT, name VARCHAR(20))", conn);
-                string[] names = { "山田", "佐藤" };
-                for (int i = 0; i < names.Length; i++)
-                {
-                    NpgsqlCommand insert = new NpgsqlCommand("INSERT INTO patient VALUES (@id, @name)", conn);
-                    insert.Parameters.AddWithValue("id", i + 1);
-                    insert.Parameters.AddWithValue("name", names[i]);
-                    insert.ExecuteNonQuery();
-                }
-
-                Assert.Equal(2L, Convert.ToInt64(util.ExecuteScalar("SELECT COUNT(*) FROM patient", conn)));
-                DataTable dt = util.CreateDataTable("SELECT name FROM patient ORDER BY id", conn);
-                Assert.Equal(new[] { "山田", "佐藤" }, dt.Rows.Cast<DataRow>().Select(r => (string)r["name"]));
-                Assert.Equal(1, util.ExecuteNonQuery("DELETE FROM patient WHERE id = 1", conn));
-            }
-            finally
-            {
-                conn.Close();
-            }
-
-            foreach (NpgsqlConnection other in new[] { db.CreateNewConnection(),
-                db.CreateNewConnection("velvito_test", "127.0.0.1", "velvito", "velvito") })
-            {
-                using (other)
-                {
-                    other.Open();
-                    Assert.Equal(1L, Convert.ToInt64(util.ExecuteScalar("SELECT COUNT(*) FROM patient", other)));
-                }
-            }
+            WriteAndRead(new VelviTo.Data.PostgreSql.DataUtil(), db.Connection, db.CreateNewConnection(),
+                db.CreateNewConnection("velvito_test", "127.0.0.1", "velvito", "velvito"));
         }
     }
 
