@@ -201,7 +201,10 @@ namespace SelmeNexOrcaClaim.Tests
             Assert.Equal(1234567, StringUtil.ParseInt("1,234,567", -1));
             Assert.Equal(-1, StringUtil.ParseInt("12a", -1));
             Assert.Equal(-1, StringUtil.ParseInt(null, -1));
+            Assert.Equal(-1, StringUtil.ParseInt("1.5", -1));
+            Assert.Equal(-1, StringUtil.ParseInt("12345678901", -1));
             Assert.Equal(12345678901L, StringUtil.ParseLong("12,345,678,901", 0));
+            Assert.Equal(0L, StringUtil.ParseLong("1.5", 0));
             Assert.Equal(-1234.5, StringUtil.ParseDouble("-1,234.5", 0));
             Assert.Equal(1.5m, StringUtil.ParseDecimal("1.5", 0));
             Assert.Equal(0f, StringUtil.ParseFloat("1.2.3", 0f));

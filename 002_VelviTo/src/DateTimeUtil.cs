@@ -168,11 +168,9 @@ namespace VelviTo
 
         public static string Format(DateTime val, string format, CultureInfo cultureInfo)
         {
-            string retStr = val.ToString(format, cultureInfo);
-
             //和暦対応
             System.Text.RegularExpressions.Regex era = new System.Text.RegularExpressions.Regex("e+");
-            retStr = era.Replace(retStr, GetShortEra(val));
+            string retStr = val.ToString(era.Replace(format, "'" + GetShortEra(val) + "'"), cultureInfo);
 
             return retStr;
         }

@@ -104,7 +104,7 @@ namespace VelviTo
 
                 if (IsNumeric(val))
                 {
-                    ret = int.Parse(val);
+                    ret = int.TryParse(val, out int parsed) ? parsed : errorCase;
                 }
             }
 
@@ -128,7 +128,7 @@ namespace VelviTo
 
                 if (IsNumeric(val))
                 {
-                    ret = long.Parse(val);
+                    ret = long.TryParse(val, out long parsed) ? parsed : errorCase;
                 }
             }
 

@@ -68,35 +68,41 @@ namespace VelviTo.Data
             string exText;
             DataTable dt = new DataTable();
 
-            if ((exText = sr.ReadLine()) != null)
+            try
             {
-                string fname;
-                //フィールドの作成
-                foreach (string fieldName in exText.Split(new string[] { delimiter }, StringSplitOptions.None))
+                if ((exText = sr.ReadLine()) != null)
                 {
-                    fname = fieldName;
-                    if (ignore.Length > 0)
+                    string fname;
+                    //フィールドの作成
+                    foreach (string fieldName in exText.Split(new string[] { delimiter }, StringSplitOptions.None))
                     {
-                        fname = fname.Replace(ignore, "");
+                        fname = fieldName;
+                        if (ignore.Length > 0)
+                        {
+                            fname = fname.Replace(ignore, "");
+                        }
+                        dt.Columns.Add(fname);
                     }
-                    dt.Columns.Add(fname);
                 }
-            }
 
-            while ((exText = sr.ReadLine()) != null)
-            {
-                if (exText.Length > 0 && !exText.Substring(0, 1).Equals(ignore))
+                while ((exText = sr.ReadLine()) != null)
                 {
-                    string[] words = exText.Split(new string[] { delimiter }, StringSplitOptions.None);
-                    DataRow dr = dt.NewRow();
-                    for (int i = 0; i < words.Length; i++)
+                    if (exText.Length > 0 && !exText.Substring(0, 1).Equals(ignore))
                     {
-                        dr[i] = words[i];
+                        string[] words = exText.Split(new string[] { delimiter }, StringSplitOptions.None);
+                        DataRow dr = dt.NewRow();
+                        for (int i = 0; i < words.Length && i < dt.Columns.Count; i++)
+                        {
+                            dr[i] = words[i];
+                        }
+                        dt.Rows.Add(dr);
                     }
-                    dt.Rows.Add(dr);
                 }
             }
-            sr.Close();
+            finally
+            {
+                sr.Close();
+            }
 
             return dt;
         }
@@ -124,7 +130,7 @@ namespace VelviTo.Data
                 {
                     strLine = strLine + enclosure + dc.ColumnName + enclosure + delimiter;
                 }
-                strLine = strLine.Remove(strLine.Length - 1, 1);
+                strLine = strLine.Remove(strLine.Length - delimiter.Length, delimiter.Length);
 
                 sw.WriteLine(strLine);
             }
@@ -144,7 +150,7 @@ namespace VelviTo.Data
                 }
                 if (delimiter.Length > 0)
                 {
-                    strLine = strLine.Remove(strLine.Length - delimiter.Length, 1);
+                    strLine = strLine.Remove(strLine.Length - delimiter.Length, delimiter.Length);
                 }
                 sw.WriteLine(strLine);
             }
@@ -180,7 +186,7 @@ namespace VelviTo.Data
                 {
                     strLine = strLine + enclosure + dc.ColumnName + enclosure + delimiter;
                 }
-                strLine = strLine.Remove(strLine.Length - 1, 1);
+                strLine = strLine.Remove(strLine.Length - delimiter.Length, delimiter.Length);
 
                 sw.WriteLine(strLine);
             }
@@ -200,7 +206,7 @@ namespace VelviTo.Data
                 }
                 if (delimiter.Length > 0)
                 {
-                    strLine = strLine.Remove(strLine.Length - delimiter.Length, 1);
+                    strLine = strLine.Remove(strLine.Length - delimiter.Length, delimiter.Length);
                 }
                 sw.WriteLine(strLine);
             }

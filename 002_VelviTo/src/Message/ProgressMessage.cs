@@ -4,7 +4,7 @@ namespace VelviTo.Message
 {
     public partial class ProgressMessage : Form
     {
-        private static System.DateTime _startTime;
+        private System.DateTime _startTime;
 
         string _text = Application.ProductName;
         string _message = string.Empty;

@@ -54,8 +54,8 @@ namespace VelviTo.Data.OleDb
         /// <returns>OleDbConnection</returns>
         public OleDbConnection CreateNewConnection(string database, string server, string userId, string password)
         {
-            //'Database=databasename;Data Source=localhost;User Id=user_id;Password=user_password;
-            string connStrings = "Database=" + database + ";Data Source=" + server + ";User Id=" + userId + ";Password=" + password + ";";
+            //'Provider=ADO_PROVIDER;Database=databasename;Data Source=localhost;User Id=user_id;Password=user_password;
+            string connStrings = "Provider=" + System.Configuration.ConfigurationSettings.AppSettings["ADO_PROVIDER"] + ";Database=" + database + ";Data Source=" + server + ";User Id=" + userId + ";Password=" + password + ";";
             return new OleDbConnection(connStrings);
         }
 

@@ -102,9 +102,15 @@ namespace VelviTo.Data.PostgreSql
         {
             string clientEncording = System.Configuration.ConfigurationSettings.AppSettings["PGSQL_CLIENT_ENCORDING"];
             NpgsqlCommand cmd = new NpgsqlCommand("set client_encoding = " + clientEncording + ";", conn);
-            conn.Open();
-            cmd.ExecuteNonQuery();
-            conn.Close();
+            try
+            {
+                conn.Open();
+                cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                conn.Close();
+            }
         }
 
     }
