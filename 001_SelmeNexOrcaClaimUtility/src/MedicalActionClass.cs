@@ -42,7 +42,7 @@ namespace SelmeNex.Orca.ClaimUtility
 				}
 
 				//数字で入れてあるので文字列でないと取れない
-				retValue = table[medActClassCode].ToString();
+				retValue = Convert.ToString(table[medActClassCode]);
 
 			}
 			catch(Exception e)
