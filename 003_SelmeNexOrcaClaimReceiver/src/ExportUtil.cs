@@ -41,6 +41,11 @@ namespace SelmeNex.Orca.ClaimReceiver
                 {
                     outputValue = patientInfo[info.PropertyName];
                     outputValue = ValueConverter.Convert(outputValue, info.Function, info.Argument);
+                    // カンマまたは引用符を含む値は引用符で囲む
+                    if (outputValue.IndexOfAny(new char[] { ',', '"' }) >= 0)
+                    {
+                        outputValue = "\"" + outputValue.Replace("\"", "\"\"") + "\"";
+                    }
                     list.Add(outputValue);
                 }
                 catch (Exception exp)
