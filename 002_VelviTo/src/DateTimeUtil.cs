@@ -61,8 +61,8 @@ namespace VelviTo
         /// </summary>
         public static string GetShortEra(System.DateTime date)
         {
-            System.Globalization.JapaneseCalendar era = new System.Globalization.JapaneseCalendar();
-            int kengen = era.GetEra(date);
+            System.Globalization.JapaneseCalendar calendar = new System.Globalization.JapaneseCalendar();
+            int kengen = calendar.GetEra(date);
             return ((ShortEra)kengen).ToString();
         }
 
@@ -170,9 +170,7 @@ namespace VelviTo
         {
             //和暦対応
             System.Text.RegularExpressions.Regex era = new System.Text.RegularExpressions.Regex("e+");
-            string retStr = val.ToString(era.Replace(format, "'" + GetShortEra(val) + "'"), cultureInfo);
-
-            return retStr;
+            return val.ToString(era.Replace(format, "'" + GetShortEra(val) + "'"), cultureInfo);
         }
 
         public static string Format(string val, string format, CultureInfo cultureInfo)

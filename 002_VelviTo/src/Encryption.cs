@@ -123,14 +123,11 @@ namespace VelviTo
 
             if (bytes.Length <= newSize)
             {
-                if (bytes.Length <= newSize)
+                for (int i = 0; i < bytes.Length; i++)
                 {
-                    for (int i = 0; i < bytes.Length; i++)
-                    {
-                        newBytes[i] = bytes[i];
-                    }
-                    return newBytes;
+                    newBytes[i] = bytes[i];
                 }
+                return newBytes;
             }
             
             int j = 0;

@@ -287,12 +287,8 @@ namespace VelviTo
 
         public static string RemoveB(string target, int startIndex, int length)
         {
-            string hen = target;
-
-            hen = SubstringB(target, startIndex)
+            return SubstringB(target, startIndex)
                 + SubstringB(target, startIndex + length, GetLengthB(target) - (startIndex + length));
-
-            return hen;
         }
 
         /// <summary>

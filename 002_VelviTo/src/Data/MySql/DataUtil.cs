@@ -22,8 +22,7 @@ namespace VelviTo.Data.MySql
         {
             DataTable dt = new DataTable();
             MySqlCommand cmd = new MySqlCommand(sql, (MySqlConnection)conn);
-            MySqlDataAdapter da;
-            da = new MySqlDataAdapter(cmd);
+            MySqlDataAdapter da = new MySqlDataAdapter(cmd);
             da.Fill(dt);
 
             return dt;
@@ -38,8 +37,7 @@ namespace VelviTo.Data.MySql
         public override object ExecuteScalar(string sql, IDbConnection conn)
         {
             MySqlCommand cmd = new MySqlCommand(sql, (MySqlConnection)conn);
-            object obj = cmd.ExecuteScalar();
-            return obj;
+            return cmd.ExecuteScalar();
         }
 
         /// <summary>
@@ -51,8 +49,7 @@ namespace VelviTo.Data.MySql
         public override int ExecuteNonQuery(string sql, IDbConnection conn)
         {
             MySqlCommand cmd = new MySqlCommand(sql, (MySqlConnection)conn);
-            int retInt = cmd.ExecuteNonQuery();
-            return retInt;
+            return cmd.ExecuteNonQuery();
         }
     }
 }

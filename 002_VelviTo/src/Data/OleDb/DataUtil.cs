@@ -13,8 +13,7 @@ namespace VelviTo.Data.OleDb
         {
             DataTable dt = new DataTable();
             OleDbCommand cmd = new OleDbCommand(sql, (OleDbConnection)conn);
-            OleDbDataAdapter da;
-            da = new OleDbDataAdapter(cmd);
+            OleDbDataAdapter da = new OleDbDataAdapter(cmd);
             da.Fill(dt);
             return dt;
         }
@@ -22,16 +21,14 @@ namespace VelviTo.Data.OleDb
         public override object ExecuteScalar(string sql, System.Data.IDbConnection conn)
         {
             OleDbCommand cmd = new OleDbCommand(sql, (OleDbConnection)conn);
-            object obj = cmd.ExecuteScalar();
-            return obj;
+            return cmd.ExecuteScalar();
 
         }
 
         public override int ExecuteNonQuery(string sql, System.Data.IDbConnection conn)
         {
             OleDbCommand cmd = new OleDbCommand(sql, (OleDbConnection)conn);
-            int val = cmd.ExecuteNonQuery();
-            return val;
+            return cmd.ExecuteNonQuery();
         }
     }
 }

@@ -63,10 +63,9 @@ namespace VelviTo.Data.OleDb
         {
             get
             {
-                string Provider = System.Configuration.ConfigurationSettings.AppSettings["ADO_PROVIDER"];
+                string provider = System.Configuration.ConfigurationSettings.AppSettings["ADO_PROVIDER"];
                 string dataSource = System.Configuration.ConfigurationSettings.AppSettings["ADO_DATA_SOURCE"];
-                string ret = "Provider=" + Provider + ";Data Source=" + dataSource;
-                return ret;
+                return "Provider=" + provider + ";Data Source=" + dataSource;
             }
         }
     }

@@ -22,15 +22,13 @@ namespace VelviTo.Data.PostgreSql
         public override object ExecuteScalar(string sql, System.Data.IDbConnection conn)
         {
             NpgsqlCommand cmd = new NpgsqlCommand(sql, (NpgsqlConnection)conn);
-            object obj = cmd.ExecuteScalar();
-            return obj;
+            return cmd.ExecuteScalar();
         }
 
         public override int ExecuteNonQuery(string sql, System.Data.IDbConnection conn)
         {
             NpgsqlCommand cmd = new NpgsqlCommand(sql, (NpgsqlConnection)conn);
-            int val = cmd.ExecuteNonQuery();
-            return val;
+            return cmd.ExecuteNonQuery();
         }
     }
 }
