@@ -57,7 +57,7 @@ namespace SelmeNex.Orca.ClaimReceiver
             string[] csvData = (string[])list.ToArray(typeof(string));
 
             // ファイル名を決定してファイルを出力パスに書き込む
-            StreamWriter sr;
+            StreamWriter sw;
             try
             {
                 if (ConfigUtil.GetWriteMode(configIndex) == ConfigUtil.WriteModeEnum.患者別)
@@ -65,17 +65,17 @@ namespace SelmeNex.Orca.ClaimReceiver
                     patientId = patientId.PadLeft(ConfigUtil.GetExportFileNameLength(configIndex), '0');
                     CheckFileNamePart(patientId);
 
-                    sr = new StreamWriter(ConfigUtil.GetExportFileSaveDir(configIndex) + @"\" + patientId + ".csv", false, ConfigUtil.GetExportCharCode(configIndex));
-                    sr.Write(string.Join(",", csvData));
-                    sr.Flush();
-                    sr.Close();
+                    sw = new StreamWriter(ConfigUtil.GetExportFileSaveDir(configIndex) + @"\" + patientId + ".csv", false, ConfigUtil.GetExportCharCode(configIndex));
+                    sw.Write(string.Join(",", csvData));
+                    sw.Flush();
+                    sw.Close();
                 }
                 else if (ConfigUtil.GetWriteMode(configIndex) == ConfigUtil.WriteModeEnum.追記型)
                 {
-                    sr = new StreamWriter(ConfigUtil.GetExportFileSaveDir(configIndex) + @"\" + ConfigUtil.GetExportFileName(configIndex), true, ConfigUtil.GetExportCharCode(configIndex));
-                    sr.WriteLine(string.Join(",", csvData));
-                    sr.Flush();
-                    sr.Close();
+                    sw = new StreamWriter(ConfigUtil.GetExportFileSaveDir(configIndex) + @"\" + ConfigUtil.GetExportFileName(configIndex), true, ConfigUtil.GetExportCharCode(configIndex));
+                    sw.WriteLine(string.Join(",", csvData));
+                    sw.Flush();
+                    sw.Close();
                 }
             }
             catch (Exception exp)
@@ -99,13 +99,13 @@ namespace SelmeNex.Orca.ClaimReceiver
             // 患者ID
             string patientId = patientInfo.PatientId;
             // 患者カナ
-            string patientNameKana = (ValueConverter.Convert(patientInfo.PatientNamePhonetic, ConvertFunction.Phonetic, 2));
+            string patientNameKana = ValueConverter.Convert(patientInfo.PatientNamePhonetic, ConvertFunction.Phonetic, 2);
             // 患者氏名
             string patientNameKanji = patientInfo.PatientName;
             // 患者性別
-            string patientSex = (ValueConverter.Convert(patientInfo.PatientSex, ConvertFunction.Sex, 2));
+            string patientSex = ValueConverter.Convert(patientInfo.PatientSex, ConvertFunction.Sex, 2);
             // 患者生年月日
-            string patientBirthday = (ValueConverter.Convert(patientInfo.PatientBirthday, ConvertFunction.Date, 1));
+            string patientBirthday = ValueConverter.Convert(patientInfo.PatientBirthday, ConvertFunction.Date, 1);
 
             // FCR形式XML文書の組み立て
             StringBuilder fcrStringBuilder = new StringBuilder();
@@ -123,7 +123,7 @@ namespace SelmeNex.Orca.ClaimReceiver
             fcrStringBuilder.Append("</Data>");
 
             // ファイル名を決定してファイルを出力パスに書き込む
-            StreamWriter sr;
+            StreamWriter sw;
             try
             {
                 if (ConfigUtil.GetWriteMode(configIndex) == ConfigUtil.WriteModeEnum.患者別)
@@ -131,17 +131,17 @@ namespace SelmeNex.Orca.ClaimReceiver
                     patientId = patientInfo.PatientId.PadLeft(ConfigUtil.GetExportFileNameLength(configIndex), '0');
                     CheckFileNamePart(patientId);
 
-                    sr = new StreamWriter(ConfigUtil.GetExportFileSaveDir(configIndex) + @"\F" + patientId + ".xml", false, ConfigUtil.GetExportCharCode(configIndex));
-                    sr.Write(fcrStringBuilder);
-                    sr.Flush();
-                    sr.Close();
+                    sw = new StreamWriter(ConfigUtil.GetExportFileSaveDir(configIndex) + @"\F" + patientId + ".xml", false, ConfigUtil.GetExportCharCode(configIndex));
+                    sw.Write(fcrStringBuilder);
+                    sw.Flush();
+                    sw.Close();
                 }
                 else if (ConfigUtil.GetWriteMode(configIndex) == ConfigUtil.WriteModeEnum.追記型)
                 {
-                    sr = new StreamWriter(ConfigUtil.GetExportFileSaveDir(configIndex) + @"\" + ConfigUtil.GetExportFileName(configIndex), true, ConfigUtil.GetExportCharCode(configIndex));
-                    sr.WriteLine(fcrStringBuilder);
-                    sr.Flush();
-                    sr.Close();
+                    sw = new StreamWriter(ConfigUtil.GetExportFileSaveDir(configIndex) + @"\" + ConfigUtil.GetExportFileName(configIndex), true, ConfigUtil.GetExportCharCode(configIndex));
+                    sw.WriteLine(fcrStringBuilder);
+                    sw.Flush();
+                    sw.Close();
                 }
             }
             catch (Exception exp)
